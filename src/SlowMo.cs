@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class SlowMo : MonoBehaviour {
+	public GameObject Camera;
+	public float timer;
+	public bool filltrue;
+
+	void Start () {
+		Camera = GameObject.FindGameObjectWithTag ("MainCamera");
+		filltrue = false;
+	}
+
+	/// <summary>
+	/// The timer counts scaled time, so 1.5 s at timeScale 0.25 lasts about 6 real seconds.
+	/// </summary>
+	void FixedUpdate ()
+	{
+		if (Camera.activeInHierarchy == true) {
+			if (Input.GetKeyDown (KeyCode.F)) {
+				timer = 1.5f;
+			}
+			if (timer > 0f) {
+				timer -= Time.deltaTime;
+				Camera.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur> ().enabled = true;
+				Time.timeScale = 0.25f;
+			}
+			// While idle, this resets timeScale to 1 on every physics step.
+			if (timer <= 0f) {
+				filltrue = true;
+				Camera.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur> ().enabled = false;
+				Time.timeScale = 1f;
+			}
+		}
+	}
+
+	public void SlowButton()
+	{
+		timer = 1.5f;
+	}
+}
