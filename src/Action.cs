@@ -45,7 +45,7 @@ public class Action : MonoBehaviour
             Center.transform.parent = null;
         }
     }
-    void update()
+    void Update()
     {
         if (Enemy == null)
         {

@@ -555,6 +555,7 @@ public class MainMenu : MonoBehaviour {
         // 0 and the press only plays the sound.
         if (PlayerPrefs.GetInt("Level2") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -564,9 +565,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            // This runs after the banner is shown above, so the banner shown just before is
-            // removed again.
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 2;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -577,6 +575,7 @@ public class MainMenu : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Level3") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -586,7 +585,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 3;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -597,6 +595,7 @@ public class MainMenu : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Level4") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -606,7 +605,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 4;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -617,6 +615,7 @@ public class MainMenu : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Level5") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -626,7 +625,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 5;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -637,6 +635,7 @@ public class MainMenu : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Level6") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -646,7 +645,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 6;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -657,6 +655,7 @@ public class MainMenu : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Level7") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -666,7 +665,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 7;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -677,6 +675,7 @@ public class MainMenu : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Level8") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -686,7 +685,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 8;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -697,6 +695,7 @@ public class MainMenu : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Level9") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -706,7 +705,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 9;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -717,6 +715,7 @@ public class MainMenu : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Level10") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -726,7 +725,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 10;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -738,6 +736,7 @@ public class MainMenu : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Level11") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -747,7 +746,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 11;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -758,6 +756,7 @@ public class MainMenu : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Level12") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -767,7 +766,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 12;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -777,6 +775,7 @@ public class MainMenu : MonoBehaviour {
         button.Play();
         if (PlayerPrefs.GetInt("Level13") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -786,7 +785,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 13;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -797,6 +795,7 @@ public class MainMenu : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Level14") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if(PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -806,7 +805,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 14;
             LevelDescriptionPanel.SetActive(true);
         }
@@ -817,6 +815,7 @@ public class MainMenu : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Level15") == 1)
         {
+            Admob.Instance().removeBanner("defaultBanner");
             if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
             {
                 Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
@@ -826,7 +825,6 @@ public class MainMenu : MonoBehaviour {
             Text1.SetActive(true);
             Text2.SetActive(true);
             text3.SetActive(true);
-            Admob.Instance().removeBanner("defaultBanner");
             LeveltoLoad = 15;
             LevelDescriptionPanel.SetActive(true);
         }

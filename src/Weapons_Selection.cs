@@ -855,9 +855,7 @@ public class Weapons_Selection : MonoBehaviour {
 	{
 		button.Play();
 
-        // This key is "ADSUNLOCK", while BackToCharacters reads "ADS_UNLOCK", so the two buttons
-        // depend on different stored flags.
-        if (PlayerPrefs.GetInt("ADSUNLOCK") != 1)
+        if (PlayerPrefs.GetInt("ADS_UNLOCK") != 1)
         {
             if (admob.Admob.Instance().isInterstitialReady())
             {
@@ -905,8 +903,8 @@ public class Weapons_Selection : MonoBehaviour {
 		SettingsPanel.SetActive(true);
 	}
 	/// <summary>
-	/// weaponsInt is left unchanged here, so Update shows the handgun matching whatever index was
-	/// last in use, which may be 3 from assault rifles and then matches no handgun case.
+	/// Restores the main panel and the handgun panel with the Desert Eagle selected, as
+	/// HandGunPanelFuntion does.
 	/// </summary>
 	public void backToSelection()
 	{
@@ -914,6 +912,7 @@ public class Weapons_Selection : MonoBehaviour {
 		MainPanel.SetActive(true);
 		HandGunsPanel.SetActive(true);
 		SettingsPanel.SetActive(false);
+		DesertEagleFunction();
 	}
 	public void AutoOn()
 	{
@@ -929,8 +928,7 @@ public class Weapons_Selection : MonoBehaviour {
         Application.LoadLevel(18);
 	}
 	/// <summary>
-	/// Same ad flow as BackButton, but the unlock flag is read from "ADS_UNLOCK", and the screen
-	/// returns to scene 16.
+	/// Same ad flow as BackButton, but the screen returns to scene 16.
 	/// </summary>
 	public void BackToCharacters()
 	{
