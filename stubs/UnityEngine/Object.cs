@@ -31,10 +31,7 @@ namespace UnityEngine
         /// <summary>Copies a GameObject with its children and components into the running scene at that pose.</summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject copy = Engine.Clone((GameObject)(Object)original);
-            copy.transform.position = position;
-            copy.transform.rotation = rotation;
-            return (T)(Object)copy;
+            return (T)(Object)Engine.Clone((GameObject)(Object)original, position, rotation);
         }
     }
 
