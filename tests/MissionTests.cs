@@ -233,19 +233,6 @@ public class MissionTests : Play
     }
 
     [Theory]
-    [InlineData(0, 0.5f)]
-    [InlineData(1, 2.5f)]
-    [InlineData(2, 5f)]
-    public void Rule_DifficultySetsEnemyDamage_EachShotCostsThePlayerThat(float difficulty, float damage)
-    {
-        MainMenu.Difficultyint = difficulty;
-        Mission(10);
-        Do("wait 1.1"); // one shot from each of the five enemies
-        Assert.All(Enumerable.Range(1, 5), i => Assert.Equal(damage, Get<Gun>("Enemy" + i).Damage));
-        Assert.Equal(100 - 5 * damage, Health);
-    }
-
-    [Theory]
     [InlineData("Deagle", 20, 0)]
     [InlineData("Ak", 45, 0)]
     [InlineData("Shot1", 17, 0)]

@@ -113,7 +113,7 @@ public class WorldTests : Play
     [InlineData(0, 0.5f)]
     [InlineData(1, 2.5f)]
     [InlineData(2, 5f)]
-    public void Job34_EnemyGuns_DamageByDifficultyHurtsPlayer(float difficulty, float damage)
+    public void Job34_EnemyGuns_DamageByDifficultyTable_HurtsPlayer(float difficulty, float damage)
     {
         MainMenu.Difficultyint = difficulty;
         Mission(10);
