@@ -10,8 +10,6 @@ namespace UnityEngine
         internal Transform _parent;
         internal readonly List<Transform> children = new List<Transform>();
 
-        public Vector3 localPosition { get => localPos; set => localPos = value; }
-
         public Vector3 position
         {
             get => _parent is null ? localPos : _parent.position + _parent.rotation * localPos;
@@ -25,7 +23,6 @@ namespace UnityEngine
         }
 
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 forward => rotation * Vector3.forward;
 
         /// <summary>Setting it keeps the world pose; null detaches.</summary>
         public Transform parent
