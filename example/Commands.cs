@@ -71,7 +71,10 @@ public static class Commands
         else act(c);
     }
 
-    /// <summary>A UI button's On Click: the public method of the scene's component of that type, an active one first.</summary>
+    /// <summary>
+    /// A UI button's On Click: the public method of the scene's component of that type, an active one first;
+    /// or, for NAME.SetActive where NAME is an object and not a script type, GameObject.SetActive(true) on it.
+    /// </summary>
     static void Click(string target)
     {
         string[] p = target.Split('.');
@@ -80,7 +83,9 @@ public static class Commands
         MethodInfo method = type?.GetMethod(p[1], BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes);
         Component c = type == null ? null : Engine.Objects.Select(g => g.GetComponent(type)).Where(x => x != null)
             .OrderBy(x => x.gameObject.activeInHierarchy ? 0 : 1).FirstOrDefault();
-        if (method == null || c == null) Console.WriteLine("nothing to click: " + target);
+        GameObject shown = type == null && p.Length == 2 && p[1] == "SetActive" ? Named(p[0]) : null;
+        if (shown != null) Engine.Click(() => shown.SetActive(true));
+        else if (method == null || c == null) Console.WriteLine("nothing to click: " + target);
         else Engine.Click(() => method.Invoke(c, null));
     }
 
@@ -88,21 +93,26 @@ public static class Commands
         c == Color.green ? "green" : c == Color.yellow ? "yellow" : c == Color.red ? "red" : c == Color.white ? "white"
         : c == Color.black ? "black" : $"rgba({c.r:0.##}, {c.g:0.##}, {c.b:0.##}, {c.a:0.##})";
 
-    /// <summary>One line: the name, the position where it is not the origin, and the components' state.</summary>
+    /// <summary>One line: the name, the position where it is not the origin, the rotation where it is turned, and the components' state.</summary>
     public static string Describe(GameObject g)
     {
         string s = g.name;
         if (g.transform.position != Vector3.zero) s += " " + g.transform.position;
+        if (g.transform.eulerAngles != Vector3.zero) s += " rotation " + g.transform.eulerAngles;
         foreach (Component c in g.GetComponents<Component>())
         {
             string state = c switch
             {
                 Text t => $"Text \"{t.text}\" {Colour(t.color)}",
-                Image i => $"Image fill {i.fillAmount:0.##} {Colour(i.color)}" + (i.enabled ? "" : " off"),
+                Image i => $"Image fill {i.fillAmount:0.##} {Colour(i.color)}" + (i.sprite != null ? " sprite " + i.sprite.name : "")
+                    + (i.enabled ? "" : " off"),
                 Slider l => $"Slider {l.value:0.##}",
                 Button b => "Button " + (b.interactable ? "interactable" : "not interactable"),
                 Camera m => "Camera " + (m.enabled ? "on" : "off"),
                 CharacterHealth h => $"health {h.Health:0.##}" + (h.enabled ? "" : " (off)"),
+                Gun n => $"Gun clip {n.Clip} of {n.ClipSize}, damage {n.Damage:0.##}",
+                CrosshairChanger when CrosshairChanger.redcross || CrosshairChanger.blackcross =>
+                    "crosshair " + (CrosshairChanger.redcross ? "red" : "black"),
                 CharacterMotor m => $"weapon {m.CurrentWeapon}" + (m.IsAiming ? " aiming" : "") + (m.enabled ? "" : " (motor off)"),
                 Behaviour b when !b.enabled => b.GetType().Name + " off",
                 _ => null

@@ -132,7 +132,7 @@ public static class Scenes
         weapons.ShotGun = Models(name + "ShotGun", 2, c.transform);
         weapons.SMG = Models(name + "SMG", 2, c.transform);
         weapons.Sniper = Models(name + "Sniper", 2, c.transform);
-        Obj(name + "Head", 0, 1.6f, 0, c.transform);
+        Obj(name + "HeadFollower").AddComponent<followHead>().head = Obj(name + "Head", 0, 1.6f, 0, c.transform);
         return c;
     }
 
@@ -197,10 +197,10 @@ public static class Scenes
         general.Difficulty = Slider("Difficulty", 2);
         general.Volume = Slider("Volume", 1);
         Fill(general, "PauseUI", "CompleteUI", "FailUI", "QuitUI", "WeaponsUI", "headshotImg", "tutorial", "Scope_panel",
-            "deagle", "magnum", "ak", "m16", "sc17", "shot1", "shot2", "smg1", "smg2", "sniper1", "sniper2");
+            "magnum", "ak", "m16", "sc17", "shot1", "shot2", "smg1", "smg2", "sniper1", "sniper2");
 
         AirStrikeRig(camera);
-        Props(camera, characters[0]);
+        Props(camera);
         var pickup = Obj("HealthPickup");
         pickup.AddComponent<Health_Effect>();
         Box(pickup, 0.5f, 0.5f, 0.5f, true);
@@ -239,7 +239,7 @@ public static class Scenes
     }
 
     /// <summary>Things that only move or show.</summary>
-    static void Props(GameObject camera, GameObject james)
+    static void Props(GameObject camera)
     {
         var helicopter = Obj("Helicopter", 20, 10, 60);
         Obj("HeliGun", 20, 9, 62, helicopter.transform).AddComponent<Gun_Rotate>();
@@ -247,7 +247,6 @@ public static class Scenes
         Obj("BigMotor", 20, 12, 60, helicopter.transform).AddComponent<rotateBigMotor>();
         Obj("SmallMotor", 20, 11, 56, helicopter.transform).AddComponent<rotateSmallMotor>();
         Obj("Sign", -6, 0, 40).AddComponent<Lookat>().MainCamera = camera;
-        Obj("HeadFollower").AddComponent<followHead>().head = james.transform.GetChild(james.transform.childCount - 1).gameObject;
         Obj("MuzzleFlash", 0.3f, 1.2f, 0.8f).AddComponent<Destroy_Effect>();
     }
 

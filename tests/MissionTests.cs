@@ -82,7 +82,8 @@ public class MissionTests : Play
         Do("wait 1.1\nclick General.RestartFunction\nwait 0.1");
         Assert.Equal(10, Application.loadedLevel);
         Assert.Equal(100, Health);
-        Find("QuitUI").SetActive(true); // the pause panel's quit button shows it
+        Do("click QuitUI.SetActive"); // the pause panel's quit button
+        Assert.True(Shown("QuitUI"));
         Do("click General.QuitNobutton");
         Assert.False(Shown("QuitUI"));
         Assert.True(Shown("PauseUI"));
@@ -91,7 +92,7 @@ public class MissionTests : Play
         Do("wait 3.1");
         Assert.Equal(0, Application.loadedLevel);
         Mission(10);
-        Do("click General.QuitYesFunction");
+        Do("click QuitUI.SetActive\nclick General.QuitYesFunction");
         Assert.Contains("[app] the game quit", Output);
     }
 
@@ -103,7 +104,7 @@ public class MissionTests : Play
         Mission(1, 3);
         Do("wait 0.1\nclick General.WeaponSelection");
         Assert.True(Shown("WeaponsUI"));
-        Assert.True(Shown("magnum") && Shown("sniper1"));
+        Assert.True(Shown("deagle") && Shown("magnum") && Shown("sniper1"));
         Assert.False(Shown("sniper2") || Shown("ak"));
         var picks = new[] { ("Ak", 2, "Assault0"), ("M16", 2, "Assault1"), ("Sc17", 2, "Assault2"), ("Shot1", 3, "ShotGun0"),
             ("Shot2", 3, "ShotGun1"), ("Smg1", 4, "SMG0"), ("Smg2", 4, "SMG1"), ("Sniper1", 5, "Sniper0"), ("Sniper2", 5, "Sniper1") };

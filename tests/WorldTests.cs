@@ -23,9 +23,9 @@ public class WorldTests : Play
     static bool Facing(Transform t, Vector3 target) =>
         (t.rotation * Vector3.forward - (target - t.position).normalized).magnitude < 1e-3f;
 
-    /// <summary>Aims at Enemy1's head (level 10's enemies stand) and fires, by button or by auto-shoot.</summary>
-    static void Fire(bool autoshoot = false) =>
-        Do("face Player Enemy1Head\nhold Aim" + (autoshoot ? "" : "\nhold Fire") + "\nwait 0.5\nrelease Fire");
+    /// <summary>Aims at an enemy's head (level 10's enemies stand) and fires, by button or by auto-shoot.</summary>
+    static void Fire(bool autoshoot = false, string enemy = "Enemy1") =>
+        Do($"face Player {enemy}Head\nhold Aim" + (autoshoot ? "" : "\nhold Fire") + "\nwait 0.5\nrelease Fire");
 
     [Theory]
     [InlineData(false)]
@@ -43,6 +43,9 @@ public class WorldTests : Play
         Assert.Equal(0, Health("Enemy1"));
         Assert.NotNull(Find("Blood"));
         Assert.True(Shown("MainCamera"));
+        Fire(autoshoot, "Enemy2"); // the first bullet's detached parts have fallen out of the way
+        Do("release Aim\nwait 4");
+        Assert.Equal(0, Health("Enemy2"));
     }
 
     [Fact]
@@ -301,7 +304,7 @@ public class WorldTests : Play
     [Fact]
     public void Job38_MissionProps_MuzzleFlashGoneAfter0point1s_PartsTurnAndFollow()
     {
-        Mission(1);
+        Mission(1, 2);
         string[] parts = { "HeliGun", "HeliRotor", "BigMotor", "SmallMotor" };
         Quaternion[] before = parts.Select(p => Find(p).transform.rotation).ToArray();
         Do("wait 0.08");
@@ -310,8 +313,8 @@ public class WorldTests : Play
         Assert.Null(Find("MuzzleFlash"));
         for (int i = 0; i < parts.Length; i++) Assert.NotEqual(before[i], Find(parts[i]).transform.rotation);
         Assert.True(Facing(Find("Sign").transform, Find("MainCamera").transform.position));
-        Assert.Equal(new Vector3(1, 1.6f, 5), Find("HeadFollower").transform.position);
-        Assert.Equal(Find("Player").transform.rotation, Find("HeadFollower").transform.rotation);
+        Assert.Equal(new Vector3(1, 1.6f, 5), Find("NinaHeadFollower").transform.position);
+        Assert.Equal(Find("Player").transform.rotation, Find("NinaHeadFollower").transform.rotation);
     }
 
     [Fact]

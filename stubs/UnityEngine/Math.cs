@@ -96,7 +96,7 @@ namespace UnityEngine
         static float Wrap(double rad)
         {
             float d = (float)(rad * 180.0 / Math.PI) % 360f;
-            if (d < 0) d += 360f;
+            if (d <= 0) d += 360f; // -0 as well, which would print as -0.00
             return d > 359.9995f ? 0f : d;
         }
 

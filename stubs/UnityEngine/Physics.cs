@@ -1,4 +1,4 @@
-// Stand-in for Unity (UnityEngine): plain physics, world-aligned boxes with overlap tests and raycasts, no motion.
+// Stand-in for Unity (UnityEngine): plain physics, world-aligned boxes with overlap tests and raycasts; loose rigidbodies fall.
 using System;
 
 namespace UnityEngine
@@ -23,8 +23,11 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>A marker: nothing moves.</summary>
-    public class Rigidbody : Component { }
+    /// <summary>On an object with no parent: it falls under gravity until it reaches the ground, y 0.</summary>
+    public class Rigidbody : Component
+    {
+        internal float fallSpeed;
+    }
 
     public class Collision
     {
