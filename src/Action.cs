@@ -21,7 +21,7 @@ public class Action : MonoBehaviour
         // Child index 2 of the enemy held by CrosshairChanger is the point this camera flies
         // toward.
         Enemy = MainCamera.GetComponent<CrosshairChanger>().Enemy.transform.GetChild(2).gameObject;
-        // Starts at slow motion; each physics step raises the scale by deltaTime over five.
+        // Starts at slow motion; each physics step raises the scale by deltaTime over five, up to 1.
         Time.timeScale = 0.15f;
         headshot = false;
     }
@@ -30,15 +30,15 @@ public class Action : MonoBehaviour
         timer += Time.deltaTime;
         gameObject.transform.position = Vector3.MoveTowards(transform.position, Enemy.transform.position, Time.deltaTime * 30);
         gameObject.transform.LookAt(Enemy.transform.position);
-        Time.timeScale += Time.deltaTime / 5f;
+        Time.timeScale = Mathf.Min(Time.timeScale + Time.deltaTime / 5f, 1f);
         // Back detaches after 0.1 seconds and Center after 0.3 seconds.
-        if (timer >= 0.1f)
+        if (timer >= 0.1f && Back.transform.parent != null)
         {
             Back.AddComponent<Rigidbody>();
             Back.AddComponent<BoxCollider>();
             Back.transform.parent = null;
         }
-        if (timer >= 0.3)
+        if (timer >= 0.3 && Center.transform.parent != null)
         {
             Center.AddComponent<Rigidbody>();
             Center.AddComponent<BoxCollider>();
@@ -50,6 +50,7 @@ public class Action : MonoBehaviour
         if (Enemy == null)
         {
             Destroy(gameObject);
+            MainCamera.SetActive(true);
         }
     }
     void OnTriggerEnter(Collider col)

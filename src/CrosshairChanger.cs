@@ -311,12 +311,21 @@ public class CrosshairChanger : MonoBehaviour {
 					
 				}
 			}
-			else if(hit.collider.tag != "soldier" ||hit.collider.tag != "HitBox"){
+			else if(hit.collider.tag != "soldier" && hit.collider.tag != "HitBox"){
 				
 				go = false;
 				blackcross = true;
 				redcross = false;
 			}
+		}
+		else{
+			
+			// Nothing in the line of sight shows the black crosshair and stops fire.
+			go = false;
+			blackcross = true;
+			fire = false;
+			redcross = false;
+			
 		}
 	}
 }

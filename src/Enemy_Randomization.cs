@@ -5,10 +5,10 @@ public class Enemy_Randomization : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        // Random.Range with ints excludes the max, so values fall in 5 to 29; Clip can start above
-        // ClipSize.
+        // Random.Range with ints excludes the max, so values fall in 5 to 29; ClipSize is rolled from
+        // Clip up, so Clip never starts above it.
         GetComponent<CoverShooter.Gun>().Clip = Random.Range(5, 30);
-        GetComponent<CoverShooter.Gun>().ClipSize = Random.Range(5, 30);
+        GetComponent<CoverShooter.Gun>().ClipSize = Random.Range(GetComponent<CoverShooter.Gun>().Clip, 30);
 
 	}
 	
@@ -19,7 +19,7 @@ public class Enemy_Randomization : MonoBehaviour {
         if (GetComponent<CoverShooter.Gun>().Clip == GetComponent<CoverShooter.Gun>().ClipSize)
         {
             GetComponent<CoverShooter.Gun>().Clip = Random.Range(5, 30);
-            GetComponent<CoverShooter.Gun>().ClipSize = Random.Range(5, 30);
+            GetComponent<CoverShooter.Gun>().ClipSize = Random.Range(GetComponent<CoverShooter.Gun>().Clip, 30);
 
         }
 

@@ -296,9 +296,9 @@ public class General : MonoBehaviour {
 			{
 				
 				// After the countdown this block runs every frame. LevelsUnlock only rewrites the
-				// same key, and the cash and ad flags keep the reward and the ad to once per
-				// level.
-				Admob.Instance().removeBanner("defaultBanner");
+				// same key, and the cash and ad flags keep the reward, the ad and the removal of
+				// the play banner to once per level.
+				if(!ad) Admob.Instance().removeBanner("defaultBanner");
 				CompleteUI.SetActive(true);
 				
 				LevelsUnlock();
@@ -383,7 +383,7 @@ public class General : MonoBehaviour {
 				
 				FailUI.SetActive(true);
 				
-				Admob.Instance().removeBanner("defaultBanner");
+				if(!ad) Admob.Instance().removeBanner("defaultBanner");
 
 				if(PlayerPrefs.GetInt("ADS_UNLOCK") != 1 && !ad){
 

@@ -936,6 +936,9 @@ public class MainMenu : MonoBehaviour {
         button.Play();
         GoButton.SetActive(true);
         MissionImg.SetActive(true);
+        Text1.SetActive(true);
+        Text2.SetActive(true);
+        text3.SetActive(true);
         justSettings = false;
         SettingsUI.SetActive(false);
     }

@@ -10,15 +10,20 @@ public class SlowMo : MonoBehaviour {
 		filltrue = false;
 	}
 
+	// A key press lasts one frame, so it is read here and not in FixedUpdate.
+	void Update ()
+	{
+		if (Camera.activeInHierarchy == true && Input.GetKeyDown (KeyCode.F)) {
+			timer = 1.5f;
+		}
+	}
+
 	/// <summary>
 	/// The timer counts scaled time, so 1.5 s at timeScale 0.25 lasts about 6 real seconds.
 	/// </summary>
 	void FixedUpdate ()
 	{
 		if (Camera.activeInHierarchy == true) {
-			if (Input.GetKeyDown (KeyCode.F)) {
-				timer = 1.5f;
-			}
 			if (timer > 0f) {
 				timer -= Time.deltaTime;
 				Camera.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur> ().enabled = true;

@@ -886,6 +886,7 @@ public class Weapons_Selection : MonoBehaviour {
 	{
 		button.Play();
 		InsufficentPanel.SetActive(false);
+		timer = 2;
 	}
 	/// <summary>
 	/// Hides the main panel and every category panel so only settings stay visible; backToSelection

@@ -12,6 +12,7 @@ public class MissionTests : Play
     static int Slot => Get<CharacterMotor>("Player").CurrentWeapon;
     static Color Bar => Get<Image>("Health").color;
     int Count(string line) => Regex.Matches(Output, Regex.Escape(line)).Count;
+    bool PanelBannerStays => Output.LastIndexOf("banner MediumRectangle MIDDLE_LEFT shown") > Output.LastIndexOf("banner removed");
 
     [Fact]
     public void Job20_MissionStart_ShowsChosenCharacterSettingsTutorialOnceAndBanner()
@@ -138,6 +139,7 @@ public class MissionTests : Play
         Do("wait 3");
         Assert.Equal(100, Pref("cash"));
         Assert.Equal(1, Count("[ads] StartApp ad shown"));
+        Assert.True(PanelBannerStays);
         Do("click General.NextFunction\nwait 0.1");
         Assert.Equal(0, Application.loadedLevel);
         Assert.True(Shown("LevelDescriptionPanel"));
@@ -157,6 +159,7 @@ public class MissionTests : Play
         Do("wait 3");
         Assert.Equal(1, Count("[ads] StartApp ad shown"));
         Assert.Equal(0, Pref("cash"));
+        Assert.True(PanelBannerStays);
     }
 
     [Fact]
@@ -216,6 +219,11 @@ public class MissionTests : Play
         Assert.False(CrosshairChanger.redcross);
         Assert.True(CrosshairChanger.blackcross);
         Do("face Player Enemy1Head\nwait 0.1\nrelease Aim\nwait 0.1");
+        Assert.False(CrosshairChanger.redcross);
+        Assert.True(CrosshairChanger.blackcross);
+        Do("hold Aim\nwait 0.1");
+        Assert.True(CrosshairChanger.redcross);
+        Do("move Enemy1 60 0 8\nwait 0.1"); // nothing left in the line of sight
         Assert.False(CrosshairChanger.redcross);
         Assert.True(CrosshairChanger.blackcross);
     }

@@ -43,6 +43,8 @@ public class WorldTests : Play
         Assert.Equal(0, Health("Enemy1"));
         Assert.NotNull(Find("Blood"));
         Assert.True(Shown("MainCamera"));
+        Assert.Single(Find("Back").GetComponents<BoxCollider>());
+        Assert.Single(Find("Center").GetComponents<Rigidbody>());
         Fire(autoshoot, "Enemy2"); // the first bullet's detached parts have fallen out of the way
         Do("release Aim\nwait 4");
         Assert.Equal(0, Health("Enemy2"));
@@ -57,6 +59,17 @@ public class WorldTests : Play
         Object.Destroy(Find("Enemy1"));
         Do("wait 0.1");
         Assert.Null(Find("bullet"));
+        Assert.True(Shown("MainCamera"));
+    }
+
+    [Fact]
+    public void Rule_BulletCamera_SpeedsUpToNormalTimeAtMost()
+    {
+        Mission(10);
+        Fire();
+        Find("Enemy1Head").tag = "Untagged"; // no head trigger ends the flight
+        Do("wait 10");
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
@@ -91,6 +104,8 @@ public class WorldTests : Play
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Get<MotionBlur>("MainCamera").enabled);
         Do("click SlowMo.SlowButton\nwait 0.1");
+        Assert.Equal(0.25f, Time.timeScale);
+        Do("wait 3.04\nkey F\nwait 4"); // pressed again in a frame with no physics step
         Assert.Equal(0.25f, Time.timeScale);
     }
 
