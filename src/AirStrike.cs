@@ -31,7 +31,7 @@ public class AirStrike : MonoBehaviour {
 
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 		// ins is static, so other scripts can also trigger the aircraft spawn.
 		if (ins ) {
 			if(timetoinstentiate > 0)

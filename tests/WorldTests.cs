@@ -91,6 +91,8 @@ public class WorldTests : Play
         Do("wait 1.5");
         Assert.NotNull(Find("Explosion"));
         Assert.Equal(new float[] { 0, 0, 0, 100 }, new[] { 1, 2, 3, 4 }.Select(i => Health("Enemy" + i)));
+        Do("key F\nwait 0.04\nkey M"); // in slow motion, pressed in a frame with no physics step
+        Assert.True(Shown("MapCamera"));
     }
 
     [Fact]
@@ -282,6 +284,7 @@ public class WorldTests : Play
         Mission(10);
         Strike(5, 18);
         while (Find("Explosion") == null) Engine.Frame();
+        Engine.Frame(); // made in the strike's Update, it starts on the next frame
         var boom = Find("Explosion");
         Vector3 start = boom.transform.position;
         bool light = boom.GetComponent<Light>().enabled;
@@ -293,9 +296,9 @@ public class WorldTests : Play
         var stopped = false;
         while (Find("Explosion") != null)
         {
-            stopped = !boom.GetComponent<ParticleSystem>().isPlaying && !boom.GetComponent<CFX_Demo_Translate>().enabled;
             Engine.Frame();
             frames++;
+            stopped = !boom.GetComponent<ParticleSystem>().isPlaying && !boom.GetComponent<CFX_Demo_Translate>().enabled;
         }
         Assert.True(stopped);
         Assert.InRange(frames * 0.02f, 2.45f, 2.55f);
