@@ -72,7 +72,7 @@ public class CrosshairChanger : MonoBehaviour {
 
 					// The head collider's parent is taken as the enemy root holding
 					// CharacterHealth.
-					Enemy = hit.collider.gameObject.transform.parent.transform.gameObject;
+					Enemy = hit.collider.transform.parent.gameObject;
 
 					float distance = Vector3.Distance (Enemy.transform.position, player.transform.position);
 

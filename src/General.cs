@@ -88,7 +88,7 @@ public class General : MonoBehaviour {
 
 			Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.TOP_CENTER, 0, "defaultBanner");
 		}
-		(Time.timeScale) = 1;
+		Time.timeScale = 1;
 		// Delay of 1 second before the win or lose panel appears. Both flows share this one
 		// countdown.
 		panelTimer = 1f;

@@ -750,16 +750,16 @@ public class Weapons_Selection : MonoBehaviour {
 	public void DesertEagleFunction()
 	{
 		button.Play();
-		DeserteageFG.SetActive(true);; 
-		MagnumFG.SetActive(false);; 
+		DeserteageFG.SetActive(true); 
+		MagnumFG.SetActive(false); 
 		weaponsInt = 1;
 		DescriptionText.text = "The Desert Eagle is fed with a detachable magazine, Magazine capacity is 9 rounds in 357 Magnum, 8 rounds in 44 Magnum, and 7 rounds in 50 Action Express "; 
 	}
 	public void MagnumFunction()
 	{
 		button.Play();
-		DeserteageFG.SetActive(false);; 
-		MagnumFG.SetActive(true);; 
+		DeserteageFG.SetActive(false); 
+		MagnumFG.SetActive(true); 
 		weaponsInt = 2;
 		DescriptionText.text =  "The Colt Python is a 357 Magnum caliber revolver formerly manufactured by Colt's, Connecticut, referred to as a Combat MagnumIt was first introduced in 1955,"; 
 	}
@@ -769,8 +769,8 @@ public class Weapons_Selection : MonoBehaviour {
 	{
 		button.Play();
 		AkFG.SetActive(true); 
-        M16FG.SetActive(false);; 
-        SVCFG.SetActive(false);; 
+        M16FG.SetActive(false); 
+        SVCFG.SetActive(false); 
 		weaponsInt = 1;
 		DescriptionText.text = "he AK-47, or AK as it is officially known ,also known as the Kalashnikov, is a gas-operated, assault rifle, developed in the Soviet Union by Mikhail Kalashnikov ";
 	}
@@ -778,8 +778,8 @@ public class Weapons_Selection : MonoBehaviour {
 	{
 		button.Play();
 		AkFG.SetActive(false); 
-        M16FG.SetActive(true);; 
-        SVCFG.SetActive(false);; 
+        M16FG.SetActive(true); 
+        SVCFG.SetActive(false); 
 		weaponsInt = 2;
 		DescriptionText.text = "The M16 is a lightweight, air-cooled, gas-operated, magazine-fed assault rifle, with a rotating bolt, The M16's receivers are made of 7075 aluminum alloy, its barrel, bolt, and bolt carrier of steel, ";
 	}
@@ -787,8 +787,8 @@ public class Weapons_Selection : MonoBehaviour {
 	{
 		button.Play();
 		AkFG.SetActive(false); 
-        M16FG.SetActive(false);; 
-        SVCFG.SetActive(true);; 
+        M16FG.SetActive(false); 
+        SVCFG.SetActive(true); 
 		weaponsInt = 3;
 		DescriptionText.text = "The SC-17 Assault Rifle is a Moderen Upgrade of Standard Assault Rifles, Lightweight, Increased Rate Of Fire And Accuracy,";
 	}
@@ -798,24 +798,24 @@ public class Weapons_Selection : MonoBehaviour {
 	/// </summary>
 	public void ShotGun1Function()
 	{
-		Shot1FG.SetActive(true);; 
-        Shot2FG.SetActive(false);; 
+		Shot1FG.SetActive(true); 
+        Shot2FG.SetActive(false); 
 		weaponsInt = 1;
 		DescriptionText.text = "In the First World War, when American forces used 12-gauge pump action shotguns in close-quarters fighting to great effect.Since then, it has been used in law enforcement, and military applications";
 	}
 	public void ShotGun2Function()
 	{
 		button.Play();
-		Shot1FG.SetActive(false);; 
-        Shot2FG.SetActive(true);; 
+		Shot1FG.SetActive(false); 
+        Shot2FG.SetActive(true); 
 		weaponsInt = 2;
 		DescriptionText.text = "The Remington Model 870 is a pump-action shotgun manufactured by Remington Arms Company, It is widely used by the public for sport shooting, hunting, and used by law enforcement and military organizations worldwide";
 	}
 	public void SUbGun1Function()
 	{
 		button.Play();
-		SUb1FG.SetActive(true);; 
-        SUB2FG.SetActive(false);; 
+		SUb1FG.SetActive(true); 
+        SUB2FG.SetActive(false); 
 		weaponsInt = 1;
 		DescriptionText.text = "Developed and manufactured by Heckler & Koch, The UMP has been adopted by various agencies such as the US, Customs and Border Protection Heckler & Koch developed the UMP as a lighter and cheaper successor to the MP5";   
 	}
@@ -824,24 +824,24 @@ public class Weapons_Selection : MonoBehaviour {
 	/// </summary>
 	public void SUbGun2Function()
 	{
-		SUb1FG.SetActive(false);; 
-        SUB2FG.SetActive(true);; 
+		SUb1FG.SetActive(false); 
+        SUB2FG.SetActive(true); 
 		weaponsInt = 2;
 		DescriptionText.text = "The Heckler & Koch MG5 is a belt-fed 7,62 mm general-purpose machine gun manufactured by German firearm manufacturer Heckler & Koch, The machine gun is intended as a replacement for the Rheinmetall MG3";
 	}
 	public void Sniper1Function()
 	{
 		button.Play();
-		Sniper1FG.SetActive(true);; 
-        Sniper2FG.SetActive(false);; 
+		Sniper1FG.SetActive(true); 
+        Sniper2FG.SetActive(false); 
 		weaponsInt = 1;
 		DescriptionText.text = "Remington Model 700 is a series of bolt-action rifles manufactured by Remington Arms since 1962 All are based on the same centerfire bolt action, They often come with a 3, 4 or 5 round internal magazine depending on caliber";
 	}
 	public void Sniper2Function()
 	{
 		button.Play();
-		Sniper1FG.SetActive(false);; 
-        Sniper2FG.SetActive(true);; 
+		Sniper1FG.SetActive(false); 
+        Sniper2FG.SetActive(true); 
 		weaponsInt = 2;
 		DescriptionText.text = "The Dragunov sniper rifle is a semi-automatic sniper/designated marksman rifle chambered in 7,62×54mmR and developed in the Soviet Union";
 	}
