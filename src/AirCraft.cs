@@ -27,7 +27,7 @@ public class AirCraft : MonoBehaviour
         if (timer <= 0)
         {
             // Clears the shared airstrike flag before the aircraft is removed.
-            AirStrike.ins = false;
+            AirStrike.spawnAircraft = false;
             Destroy(this.gameObject);
         }
     }   

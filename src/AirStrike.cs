@@ -11,7 +11,7 @@ public class AirStrike : MonoBehaviour {
 	public GameObject Explosion;
 	bool once;
 	public static bool explode;
-	bool duzz;
+	bool strikePending;
 
 	public Vector3 test; 
 	public Vector3 Defaultposition;
@@ -19,21 +19,21 @@ public class AirStrike : MonoBehaviour {
 	public GameObject AirCraft;
 	public GameObject InitialPointForAirCraft;
 	private float timetoinstentiate;
-	public static bool ins;
+	public static bool spawnAircraft;
 	// Use this for initialization
 	void Start () {
 		MainCamera= GameObject.FindGameObjectWithTag ("MainCamera");
 		explode = false;
 		once = false;
-		duzz = false;
+		strikePending = false;
 		timetoinstentiate = 0;
-		ins = false;
+		spawnAircraft = false;
 
 	}
 	
 	void Update () {
-		// ins is static, so other scripts can also trigger the aircraft spawn.
-		if (ins ) {
+		// spawnAircraft is static, so other scripts can also trigger the aircraft spawn.
+		if (spawnAircraft ) {
 			if(timetoinstentiate > 0)
 			{
 				timetoinstentiate -= Time.deltaTime;
@@ -41,12 +41,12 @@ public class AirStrike : MonoBehaviour {
 			if( timetoinstentiate <= 0)
 			{
 					Instantiate(AirCraft, InitialPointForAirCraft.transform.position,InitialPointForAirCraft.transform.rotation );
-			        ins = false;
+			        spawnAircraft = false;
 			}
 				
 		}
 		// Keeps the marker cube parked at Defaultposition while no strike is pending.
-		if (duzz == false) {
+		if (strikePending == false) {
 			cube.transform.position = Defaultposition;
 		}
 
@@ -81,13 +81,13 @@ public class AirStrike : MonoBehaviour {
 			MainCamera.SetActive(true);
 			// Aircraft spawns about one second after the pick, the explosion after three.
 			timetoinstentiate = 1.0f;
-			ins = true;
+			spawnAircraft = true;
 			once = false;
-			duzz = true;
+			strikePending = true;
 		    timer = 3f;
 
 		}
-		if (duzz == true) {
+		if (strikePending == true) {
 			if (timer > 0) {
 				timer -= Time.deltaTime;
 			}
@@ -98,7 +98,7 @@ public class AirStrike : MonoBehaviour {
 				Instantiate(Explosion,cube.transform.position,cube.transform.rotation);
 				General.strikeOn = false;
 				once  = true;
-				duzz = false;
+				strikePending = false;
 				explode = true;
 
 			}

@@ -16,14 +16,14 @@ public class CrosshairChanger : MonoBehaviour {
 	private bool go;
 	public GameObject bullet;
 
-	bool lul;
+	bool shotQueued;
 	RaycastHit hit;
 	// Use this for initialization
 	void Start () {
 		fire = false;
 		go = false;
 		range = false;
-		lul = false;
+		shotQueued = false;
 	}
 	
 	// Update is called once per frame
@@ -36,7 +36,7 @@ public class CrosshairChanger : MonoBehaviour {
 		if (MainMenu.autoshoot) {  
 						if (TouchControlsKit.InputManager.GetButton ("Aim")) {
 								if (redcross == true) {
-										lul = true;
+										shotQueued = true;
 								}
 						}
 				
@@ -44,12 +44,12 @@ public class CrosshairChanger : MonoBehaviour {
 
 			if(TouchControlsKit.InputManager.GetButton("Fire")){
 				
-				lul = true;
+				shotQueued = true;
 				
 			}
 			
 		} else {
-			lul = false;
+			shotQueued = false;
 		}
 	
 
@@ -174,12 +174,12 @@ public class CrosshairChanger : MonoBehaviour {
 
 
 					// Spawns one bullet 2 units above the player only for a headshot in range on
-					// an enemy above 10 health; clearing lul makes each queued request fire once.
-					if(redcross && Enemy.GetComponent<CharacterHealth>().Health > 10 && lul)
+					// an enemy above 10 health; clearing shotQueued makes each queued request fire once.
+					if(redcross && Enemy.GetComponent<CharacterHealth>().Health > 10 && shotQueued)
 					{
 						
 						Instantiate(bullet, new Vector3(player.transform.position.x, player.transform.position.y + 2, player.transform.position.z), player.transform.rotation);
-						lul = false;
+						shotQueued = false;
 					}
 					
 				} 
@@ -188,7 +188,7 @@ public class CrosshairChanger : MonoBehaviour {
 					
 					Debug.Log("BodyShot");
 					// Body hits never spawn a bullet and drop any queued request.
-					lul = false;
+					shotQueued = false;
 					Enemy = hit.collider.gameObject;
 
 					float distance = Vector3.Distance (Enemy.transform.position, player.transform.position);

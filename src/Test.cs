@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Test : MonoBehaviour {
 
-	private bool lul;
+	private bool reachedComplete;
 
 	void Start () {
 	
@@ -13,7 +13,7 @@ public class Test : MonoBehaviour {
 	/// entered; at 60 fps that is 0.6 units/s.
 	/// </summary>
 	void Update () {
-		if (lul == false) {
+		if (reachedComplete == false) {
 			gameObject.GetComponent<CoverShooter.CharacterMotor> ().enabled = false;
 
 			gameObject.GetComponent<Animator> ().SetFloat ("MovementInput", 1f);
@@ -21,14 +21,14 @@ public class Test : MonoBehaviour {
 			gameObject.transform.Translate (0f, 0f, 0.01f);
 		}
 
-		if (lul == true) {
+		if (reachedComplete == true) {
 			gameObject.GetComponent<CoverShooter.CharacterMotor> ().enabled = true;
 		}
 	}
 
 	void OnTriggerEnter(Collider col){
 		if (col.gameObject.tag == "complete") {
-			lul = true;
+			reachedComplete = true;
 		}
 	}
 }
