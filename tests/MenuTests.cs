@@ -26,7 +26,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job01_MenuStart_HidesUnlockedPadlocksAndResetsSettings()
+    public void MenuStart_HidesUnlockedPadlocksAndResetsSettings()
     {
         for (int n = 2; n <= 15; n++) PlayerPrefs.SetInt("Level" + n, n % 2);
         MainMenu.autoshoot = true;
@@ -44,7 +44,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job02_Play_OpensLevelsAfterHalfSecond_PagesStayWithin1To3()
+    public void Play_OpensLevelsAfterHalfSecond_PagesStayWithin1To3()
     {
         Menu("click MainMenu.PlayButton\nwait 0.4");
         Assert.False(Shown("LevelsUI"));
@@ -62,7 +62,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job03_PickMission_OpensBriefingWithBannerSwap_BacksCloseIt()
+    public void PickMission_OpensBriefingWithBannerSwap_BacksCloseIt()
     {
         PlayerPrefs.SetInt("Level2", 1);
         Menu("click MainMenu.PlayButton\nwait 0.6\nclick MainMenu.Level2Function\nwait 0.1");
@@ -81,7 +81,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job04_Settings_OpensAfterHalfSecond_AutoShootSliders_BackCloses()
+    public void Settings_OpensAfterHalfSecond_AutoShootSliders_BackCloses()
     {
         Menu("click MainMenu.SettingsButton\nwait 0.4");
         Assert.False(Shown("SettingsUI"));
@@ -105,7 +105,7 @@ public class MenuTests : Play
     [InlineData("MoreButton", "https://play.google.com/store/apps/dev?id=0000000000000000000&hl=en")]
     [InlineData("RateButton", "https://play.google.com/store/apps/details?id=com.example.game&hl=en")]
     [InlineData("Privacy", "https://privacy.example/privacy-policy/")]
-    public void Job05_MoreRatePrivacy_OpenTheirUrlAfterHalfSecond(string button, string url)
+    public void MoreRatePrivacy_OpenTheirUrlAfterHalfSecond(string button, string url)
     {
         Menu($"click MainMenu.{button}\nwait 0.4");
         Assert.DoesNotContain("[url]", Output);
@@ -114,7 +114,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job06_Share_OpensTheShareSheetOnce()
+    public void Share_OpensTheShareSheetOnce()
     {
         // no 0.5 s delay: ShareButton never sets the timer (reported)
         Menu("click MainMenu.ShareButton\nwait 0.6");
@@ -123,7 +123,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job07_Exit_AdThenQuitPanel_NoCloses_YesQuits()
+    public void Exit_AdThenQuitPanel_NoCloses_YesQuits()
     {
         Menu("click MainMenu.ExitButton");
         Assert.Contains("[ads] Vungle ad YOUR_VUNGLE_PLACEMENT_ID played", Output);
@@ -139,7 +139,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job08_Menu_OpensCharacterSelectionAndStore()
+    public void Menu_OpensCharacterSelectionAndStore()
     {
         Menu("click MainMenu.TocharacterSelection");
         Assert.Equal(16, Level);
@@ -148,7 +148,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job09_NextFromFinishedMission_OpensNextBriefingAtOnce()
+    public void NextFromFinishedMission_OpensNextBriefingAtOnce()
     {
         MainMenu.LeveltoLoad = 2;
         Mission(2);
@@ -168,7 +168,7 @@ public class MenuTests : Play
     [InlineData("Mike", 0.5f, 0.6f, 0.4f, "600", "mike", "MikeLock")]
     [InlineData("Alice", 0.5f, 0.85f, 0.75f, "900", "alice", "AliceLock")]
     [InlineData("Mia", 0.75f, 0.8f, 0.9f, "1500", "mia", "MiaLock")]
-    public void Job10_BrowseCharacters_ModelBarsPriceAndSelectOrBuy(string who, float power, float ability, float speed,
+    public void BrowseCharacters_ModelBarsPriceAndSelectOrBuy(string who, float power, float ability, float speed,
         string price, string key, string lockName)
     {
         Engine.LoadLevel(16);
@@ -192,7 +192,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job11_BuyCharacter_TakesCashOrShowsPanelFor2s()
+    public void BuyCharacter_TakesCashOrShowsPanelFor2s()
     {
         PlayerPrefs.SetInt("cash", 1000);
         Engine.LoadLevel(16);
@@ -211,7 +211,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job12_SelectSavesChoiceAndOpensWeapons_BackOpensMenuAfterAd()
+    public void SelectSavesChoiceAndOpensWeapons_BackOpensMenuAfterAd()
     {
         PlayerPrefs.SetInt("nina", 1);
         Engine.LoadLevel(16);
@@ -247,7 +247,7 @@ public class MenuTests : Play
 
     [Theory]
     [MemberData(nameof(Weapons))]
-    public void Job13_WeaponsInEachPanel_ModelDescriptionPriceBuyOrEquip(string panel, string weapon, string model,
+    public void WeaponsInEachPanel_ModelDescriptionPriceBuyOrEquip(string panel, string weapon, string model,
         string key, string price, string description)
     {
         Engine.LoadLevel(17);
@@ -269,7 +269,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job13_BackFromSettings_ShowsTheFirstHandgunAgain()
+    public void BackFromSettings_ShowsTheFirstHandgunAgain()
     {
         PlayerPrefs.SetInt("cash", 1000);
         Engine.LoadLevel(17);
@@ -287,7 +287,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job14_BuyWeapon_TakesCashOrShowsInsufficientFor2s()
+    public void BuyWeapon_TakesCashOrShowsInsufficientFor2s()
     {
         PlayerPrefs.SetInt("cash", 500);
         Engine.LoadLevel(17);
@@ -306,7 +306,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job15_EquipWeapon_SavesChoiceAndHidesEquip()
+    public void EquipWeapon_SavesChoiceAndHidesEquip()
     {
         PlayerPrefs.SetInt("AR1", 1);
         Engine.LoadLevel(17);
@@ -318,7 +318,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job16_LeaveWeapons_PlayDefaults_LoadingCharactersMenu_WithAdRule()
+    public void LeaveWeapons_PlayDefaults_LoadingCharactersMenu_WithAdRule()
     {
         PlayerPrefs.SetInt("AR1", 1);
         PlayerPrefs.SetInt("selectedSG", 2);
@@ -352,7 +352,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job17_ShopSettings_OpensAndCloses_AutoButtonsClick()
+    public void ShopSettings_OpensAndCloses_AutoButtonsClick()
     {
         Engine.LoadLevel(17);
         W("ToSettingsbutton");
@@ -369,7 +369,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job18_Store_OneTabAtATime_BackOpensMenuAfterAd()
+    public void Store_OneTabAtATime_BackOpensMenuAfterAd()
     {
         Engine.LoadLevel(19);
         var tabs = new[] { ("characters", "Characters"), ("Cash", "CAsh"), ("Others", "Others"), ("weapons", "Weapons") };
@@ -384,7 +384,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job19_Loading_AdThenChosenMissionAfter3s()
+    public void Loading_AdThenChosenMissionAfter3s()
     {
         MainMenu.LeveltoLoad = 3;
         Engine.LoadLevel(18);
@@ -397,7 +397,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Rule_CharacterPrices_ExactCashBuys_OneLessShowsPanel()
+    public void CharacterPrices_ExactCashBuys_OneLessShowsPanel()
     {
         Engine.LoadLevel(16);
         foreach (var (who, price) in new[] { ("Nina", 300), ("Mike", 600), ("Alice", 900), ("Mia", 1500) })
@@ -416,7 +416,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Rule_WeaponPrices_ExactCashBuys_OneLessShowsPanel()
+    public void WeaponPrices_ExactCashBuys_OneLessShowsPanel()
     {
         Engine.LoadLevel(17);
         foreach (string[] w in Weapons.Skip(1))
@@ -437,7 +437,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Rule_LockedMissionOnlyClicks_UnlockedOpensItsBriefing()
+    public void LockedMissionOnlyClicks_UnlockedOpensItsBriefing()
     {
         Menu("click MainMenu.PlayButton\nwait 0.6\nclick MainMenu.Level1Function\nwait 0.02");
         Assert.Equal("lvl1", Get<Image>("levelDescriptionImage").sprite.name);
@@ -458,7 +458,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Rule_AdsUnlocked_MenuStartLevelsBackCharacterBack_ShowNoAd()
+    public void AdsUnlocked_MenuStartLevelsBackCharacterBack_ShowNoAd()
     {
         PlayerPrefs.SetInt("ADS_UNLOCK", 1);
         Menu();

@@ -15,7 +15,7 @@ public class MissionTests : Play
     bool PanelBannerStays => Output.LastIndexOf("banner MediumRectangle MIDDLE_LEFT shown") > Output.LastIndexOf("banner removed");
 
     [Fact]
-    public void Job20_MissionStart_ShowsChosenCharacterSettingsTutorialOnceAndBanner()
+    public void MissionStart_ShowsChosenCharacterSettingsTutorialOnceAndBanner()
     {
         MainMenu.autoshoot = true;
         MainMenu.Difficultyint = 2;
@@ -38,7 +38,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void Job21_Hud_HealthBarFollowsHealth_GaugesRefillThenTurnUsable()
+    public void Hud_HealthBarFollowsHealth_GaugesRefillThenTurnUsable()
     {
         MainMenu.Difficultyint = 2;
         Mission(10); // five guns in range, 5 damage each a second
@@ -63,7 +63,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void Job22_PauseStopsSoundAndHarm_ResumeRestoresThem()
+    public void PauseStopsSoundAndHarm_ResumeRestoresThem()
     {
         Mission(10); // its enemies shoot from the start
         Do("click General.PauseFunction\nwait 2.1");
@@ -77,7 +77,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void Job22_RestartMainMenuThroughLoading_QuitNoAndYes()
+    public void RestartMainMenuThroughLoading_QuitNoAndYes()
     {
         Mission(10);
         Do("wait 1.1\nclick General.RestartFunction\nwait 0.1");
@@ -98,7 +98,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void Job23_WeaponsPanel_SelectShowsModelAndSwitchesSlot_BoughtWeaponsAppear()
+    public void WeaponsPanel_SelectShowsModelAndSwitchesSlot_BoughtWeaponsAppear()
     {
         PlayerPrefs.SetInt("HG2", 1);
         PlayerPrefs.SetInt("SCOPE1", 1);
@@ -127,7 +127,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void Job24_Complete_PanelAfter1s_UnlocksNext_Pays100AndOneAdOnce_NextOpensBriefing()
+    public void Complete_PanelAfter1s_UnlocksNext_Pays100AndOneAdOnce_NextOpensBriefing()
     {
         MainMenu.LeveltoLoad = 12;
         Mission(12);
@@ -147,7 +147,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void Job25_Fail_AtHealth0_PanelAfter1sAndOneAd()
+    public void Fail_AtHealth0_PanelAfter1sAndOneAd()
     {
         MainMenu.Difficultyint = 2;
         Mission(10);
@@ -163,7 +163,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void Job26_Headshot_ShowsImageFor1_5sThenPays10()
+    public void Headshot_ShowsImageFor1_5sThenPays10()
     {
         Mission(10);
         Do("face Player Enemy1Head\nhold Aim\nhold Fire");
@@ -177,7 +177,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void Job27_Scope_Weapon5AndAimSwapCameraAndPanel()
+    public void Scope_Weapon5AndAimSwapCameraAndPanel()
     {
         Mission(1);
         Do("wait 0.1\nhold Aim\nwait 0.1");
@@ -194,7 +194,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void Job28_AutoShootButtonsAndSlidersInPlay()
+    public void AutoShootButtonsAndSlidersInPlay()
     {
         Mission(10);
         Do("click General.autoOnFunction");
@@ -210,7 +210,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void Job29_Crosshair_RedOnEnemyInRange_BlackOnAnythingElseOrNotAiming()
+    public void Crosshair_RedOnEnemyInRange_BlackOnAnythingElseOrNotAiming()
     {
         Mission(5);
         Do("move Player 0 0 8\nwait 0.1\nface Player Enemy1Head\nhold Aim\nwait 0.1");
@@ -229,7 +229,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void Rule_CompletingIndexN_UnlocksLevelNPlus1_Index15Nothing()
+    public void CompletingIndexN_UnlocksLevelNPlus1_Index15Nothing()
     {
         for (int n = 1; n <= 15; n++)
         {
@@ -248,7 +248,7 @@ public class MissionTests : Play
     [InlineData("Smg1", 35, 0)]
     [InlineData("Sniper1", 200, 0)]
     [InlineData("Deagle", 13, 1)] // lifted so the ray meets the body box, not the head
-    public void Rule_CrosshairRangeEdges_ByWeaponForHeadAndBody(string weapon, float range, float lift)
+    public void CrosshairRangeEdges_ByWeaponForHeadAndBody(string weapon, float range, float lift)
     {
         Mission(10);
         Do("click General.Select" + weapon + "\nhold Aim");
@@ -262,7 +262,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void Rule_HealthBarColourBands_At75And25()
+    public void HealthBarColourBands_At75And25()
     {
         Mission(1);
         foreach (var (health, colour) in new[] { (75f, Color.green), (74.9f, Color.yellow), (25.1f, Color.yellow), (25f, Color.red) })

@@ -30,7 +30,7 @@ public class WorldTests : Play
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
-    public void Job30_BulletCamera_KillsEnemyLeavesBloodGivesCameraBack(bool autoshoot)
+    public void BulletCamera_KillsEnemyLeavesBloodGivesCameraBack(bool autoshoot)
     {
         MainMenu.autoshoot = autoshoot;
         Mission(10);
@@ -51,7 +51,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Rule_BulletCamera_RemovesItselfWhenItsEnemyIsGone()
+    public void BulletCamera_RemovesItselfWhenItsEnemyIsGone()
     {
         Mission(10);
         Fire();
@@ -63,7 +63,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Rule_BulletCamera_SpeedsUpToNormalTimeAtMost()
+    public void BulletCamera_SpeedsUpToNormalTimeAtMost()
     {
         Mission(10);
         Fire();
@@ -73,7 +73,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job31_AirStrike_MapTouchSendsAircraftAndBlastKillsInside()
+    public void AirStrike_MapTouchSendsAircraftAndBlastKillsInside()
     {
         Mission(10);
         Do("key M");
@@ -96,7 +96,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job32_SlowMotion_FOrButtonSlowsTo025For1point5sWithBlur()
+    public void SlowMotion_FOrButtonSlowsTo025For1point5sWithBlur()
     {
         Mission(1);
         Do("key F\nwait 5.8");
@@ -115,7 +115,7 @@ public class WorldTests : Play
     [InlineData(95, 100)]
     [InlineData(50, 60)]
     [InlineData(100, 100)]
-    public void Job33_HealthPickup_DriftsToPlayerHeals10UpTo100(float before, float after)
+    public void HealthPickup_DriftsToPlayerHeals10UpTo100(float before, float after)
     {
         Mission(10);
         Do("move Player 0 0 -20"); // out of the enemies' 30 m range
@@ -133,7 +133,7 @@ public class WorldTests : Play
     [InlineData(0, 0.5f)]
     [InlineData(1, 2.5f)]
     [InlineData(2, 5f)]
-    public void Job34_EnemyGuns_DamageByDifficultyTable_HurtsPlayer(float difficulty, float damage)
+    public void EnemyGuns_DamageByDifficultyTable_HurtsPlayer(float difficulty, float damage)
     {
         MainMenu.Difficultyint = difficulty;
         Mission(10);
@@ -146,7 +146,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job35_DeadEnemy_RemovedAfter3s()
+    public void DeadEnemy_RemovedAfter3s()
     {
         Mission(10);
         Get<CharacterHealth>("Enemy1").Deal(1000);
@@ -160,7 +160,7 @@ public class WorldTests : Play
     [Theory]
     [InlineData(1, 4, 3, 3)]
     [InlineData(2, 2, 2, 3)]
-    public void Job36_Streets_WavesAtPointsThenComplete(int level, int w1, int w2, int w3)
+    public void Streets_WavesAtPointsThenComplete(int level, int w1, int w2, int w3)
     {
         Mission(level);
         int first = 1;
@@ -180,7 +180,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job36_Lvl9_TwoWavesThenCompletePoint()
+    public void Lvl9_TwoWavesThenCompletePoint()
     {
         Mission(9);
         Do("move Player 0 0 6\nwait 0.1");
@@ -205,7 +205,7 @@ public class WorldTests : Play
     [InlineData(11, 4, "CompleteBox")]
     [InlineData(13, 2, "CompleteBox")]
     [InlineData(14, 4, "CompleteBox")]
-    public void Job36_TriggerLevels_WakeEnemiesThenShowCompletion(int level, int enemies, string box)
+    public void TriggerLevels_WakeEnemiesThenShowCompletion(int level, int enemies, string box)
     {
         Mission(level);
         Assert.False(Shown("Enemy1"));
@@ -226,7 +226,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job36_Lvl5_FinishesOnceEnemiesAndServerAreGone()
+    public void Lvl5_FinishesOnceEnemiesAndServerAreGone()
     {
         Mission(5);
         Do("move Player 0 0 8\nwait 0.1");
@@ -241,7 +241,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job36_Lvl10_StandingEnemiesThenCompleteBox()
+    public void Lvl10_StandingEnemiesThenCompleteBox()
     {
         Mission(10);
         Assert.True(AllShown(1, 5));
@@ -254,7 +254,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job36_Lvl12_CompleteBoxTakesLaptop()
+    public void Lvl12_CompleteBoxTakesLaptop()
     {
         Mission(12);
         Assert.NotNull(Find("Laptop"));
@@ -264,7 +264,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job37_Test_WalksWithMotorOffIntoCompleteBox()
+    public void Test_WalksWithMotorOffIntoCompleteBox()
     {
         Mission(15);
         Do("wait 1");
@@ -279,7 +279,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job38_Explosion_StopsItsParticlesAndTranslateThenGoneAt2point5s()
+    public void Explosion_StopsItsParticlesAndTranslateThenGoneAt2point5s()
     {
         Mission(10);
         Strike(5, 18);
@@ -305,7 +305,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job38_Blood_LastsFor5sTurnedAboutYOnly()
+    public void Blood_LastsFor5sTurnedAboutYOnly()
     {
         Mission(10);
         Fire();
@@ -320,7 +320,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job38_MissionProps_MuzzleFlashGoneAfter0point1s_PartsTurnAndFollow()
+    public void MissionProps_MuzzleFlashGoneAfter0point1s_PartsTurnAndFollow()
     {
         Mission(1, 2);
         string[] parts = { "HeliGun", "HeliRotor", "BigMotor", "SmallMotor" };
@@ -336,7 +336,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job38_MenuRotaters_TurnImagesAndCircleCamera()
+    public void MenuRotaters_TurnImagesAndCircleCamera()
     {
         Engine.LoadLevel(0);
         string[] parts = { "PlayImage", "SettingsIcon", "Ring", "BackgroundCamera" };
@@ -349,7 +349,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Job39_Minimap_ArrowTurnsAndMapMovesWithPlayer()
+    public void Minimap_ArrowTurnsAndMapMovesWithPlayer()
     {
         Mission(1);
         Do("move Player 6 0 6\nface Player point1\nwait 0.02"); // heading 270
